@@ -266,9 +266,8 @@ public class ControlNivel1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Stores the answer and sets up the simulation for the current challenge. Nivel2Reto1 appears
-    /// in two branches, and the second sets the speed to the answer after acceleration has been
-    /// enabled.
+    /// Stores the answer and sets up the simulation for the current challenge; Nivel2Reto3 starts
+    /// from the chosen speed.
     /// </summary>
     public void RespuestaReto(float Respuesta)
     {
@@ -299,7 +298,7 @@ public class ControlNivel1 : MonoBehaviour
             // positive answer gives a negative limit, and zero divides by zero.
             TiempoLimiteDesaceleracion = -60 / Respuesta;
         }
-        if (NombreReto == "Nivel2Reto1")
+        if (NombreReto == "Nivel2Reto3")
         {
             ControlVariablesAuto.VelocidadConstante = Respuesta;
         }
