@@ -23,7 +23,7 @@ namespace UnityEngine
             (down, pressed) = (pressed, down);
             pressed.Clear();
 
-            var live = Objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList();
+            var live = Objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
             foreach (var component in live.Where(c => !c.started && c.gameObject.activeSelf))
             {
                 component.started = true;

@@ -111,7 +111,7 @@ namespace UnityEngine
         // Calls the method on each of the object's scripts, as physics and the UI do.
         public void SendMessage(string methodName, object value = null)
         {
-            foreach (var component in components.ToList())
+            foreach (var component in components.OfType<MonoBehaviour>().ToList())
             {
                 EngineLoop.Call(component, methodName, value);
             }
