@@ -51,8 +51,8 @@ public static class Programa
                 return true;
             case "exportar" when a.Length == 1:
                 Alumno().ExportarDatos();
-                Console.WriteLine("Archivo escrito: /datos_juego.csv");
-                Console.Write(File.ReadAllText("/datos_juego.csv"));
+                Console.WriteLine("Archivo escrito: " + Application.persistentDataPath + "/datos_juego.csv");
+                Console.Write(File.ReadAllText(Application.persistentDataPath + "/datos_juego.csv"));
                 return true;
             case "borrar" when a.Length == 1:
                 Alumno().BorrarDatos();

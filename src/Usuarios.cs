@@ -46,7 +46,7 @@ public class Usuarios : MonoBehaviour
 
     public bool EntrarJuego(string Nombre, string Contrasena)//Para saber si el jugador hizo su registro
     {
-        for (int i = 0; i <= PlayerPrefs.GetInt("ContadorRegistros"); i++)
+        for (int i = 1; i <= PlayerPrefs.GetInt("ContadorRegistros"); i++)
         {
             if (Nombre == PlayerPrefs.GetString("Nombre" + "-" + i) && Contrasena == PlayerPrefs.GetString("Contrasena" + "-" + i))
             {
@@ -79,7 +79,7 @@ public class Usuarios : MonoBehaviour
     public void ExportarDatos()//Exporta los datos obtenidos de playerPrefs en un archivo csv para pasarlo despues de excel
     {
         // Name of file
-        string filename = "/datos_juego.csv";
+        string filename = Application.persistentDataPath + "/datos_juego.csv";
 
         // Delimiter between contents.
         string delimiter = ",";

@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity engine, not the engine: sound, log, physics types, cursor and attributes,
 // done plainly. No rendering, no physics simulation, no sound: a played clip prints its name.
 using System;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -40,6 +41,9 @@ namespace UnityEngine
     public static class Application
     {
         public static event Action quitting;
+
+        // Where the stand-in keeps the game's files: the working directory, like PlayerPrefs.txt.
+        public static string persistentDataPath => Directory.GetCurrentDirectory();
 
         public static void Quit()
         {

@@ -27,6 +27,7 @@ public class CuentasYMenuPruebas : Prueba
         var otro = new GameObject("Otro").AddComponent<Usuarios>();
         Assert.True(otro.EntrarJuego("ana", "1234"));
         Assert.False(otro.EntrarJuego("ana", "mala"));
+        Assert.False(otro.EntrarJuego("", ""));
         Assert.True(otro.IngresoAdmin("Peldenor", "12345678"));
         Assert.False(otro.IngresoAdmin("ana", "1234"));
     }
@@ -39,7 +40,7 @@ public class CuentasYMenuPruebas : Prueba
         alumno.EntrarJuego("luis", "abcd");
         alumno.PuntosGuardadosNivel2(10, true);
         alumno.ExportarDatos();
-        Assert.Equal(new[] { "0,,,0,0,0,0", "1,ana,1234,0,0,0,0", "2,luis,abcd,0,10,0,0" }, File.ReadAllLines("/datos_juego.csv"));
+        Assert.Equal(new[] { "0,,,0,0,0,0", "1,ana,1234,0,0,0,0", "2,luis,abcd,0,10,0,0" }, File.ReadAllLines(Application.persistentDataPath + "/datos_juego.csv"));
     }
 
     [Fact]
