@@ -187,9 +187,12 @@ public class ControlNivel1 : MonoBehaviour
 
         if (NombreReto=="Nivel2Reto3")
         {
-            // Speed is the chosen initial value plus 0.3 m/s² times elapsed time; 20 plus 10 s
-            // gives 23.
-            ControlVariablesAuto.VelocidadConstante = VariableSeleccionada +0.3f*TiempoTranscurrido;
+            if (AcelerarAuto)
+            {
+                // Speed is the chosen initial value plus 0.3 m/s² times elapsed time; 20 plus 10 s
+                // gives 23.
+                ControlVariablesAuto.VelocidadConstante = VariableSeleccionada +0.3f*TiempoTranscurrido;
+            }
             MostrarVelocidad.text = string.Format("{0:00} {1:000}", ControlVariablesAuto.VelocidadConstante, "M/S");
             MostrarAceleracion.text = string.Format("{0:00000000}", "0.3 M/S2");
         }
@@ -300,6 +303,7 @@ public class ControlNivel1 : MonoBehaviour
         }
         if (NombreReto == "Nivel2Reto3")
         {
+            AcelerarAuto = true;
             ControlVariablesAuto.VelocidadConstante = Respuesta;
         }
         if (NombreReto=="Nivel3")
@@ -348,7 +352,7 @@ public class ControlNivel1 : MonoBehaviour
     }
     public void Autollego()
     {
-        if (NombreReto=="Nivel2Reto1")
+        if (NombreReto=="Nivel2Reto1" || NombreReto=="Nivel2Reto3")
         {
             AcelerarAuto = false;
         }

@@ -68,6 +68,8 @@ public class RetosPruebas : Prueba
         Assert.Equal(a9Segundos, auto.VelocidadConstante, 0.05);
         escena.Seguir();
         Assert.Equal(10, escena.Puntos);
+        // Al llegar frena a VelocidadFrenadoFinJuego
+        Assert.Equal(10, auto.VelocidadConstante);
     }
 
     [Fact]
