@@ -167,13 +167,15 @@ public class ControlNivel4 : MonoBehaviour
     }
 
     /// <summary>
-    /// The simulations resolve only once ItemsRestantes reaches zero; any other count does nothing.
+    /// The simulations resolve once ItemsRestantes reaches zero while the clock runs, and stop the
+    /// clock, so the result is decided once and the time can no longer run out.
     /// The whiteboard version also sets GravedadPizarraReto1, true only for a wrong answer.
     /// </summary>
     public void IniciarSimulacionPizarra()
     {
-        if (ItemsRestantes == 0)
+        if (ItemsRestantes == 0 && IniciarReloj)
         {
+            IniciarReloj = false;
             if (VariableSeleccionada==RespuestaCorrecta)
             {
                 GravedadPizarraReto1 = false;
@@ -188,8 +190,9 @@ public class ControlNivel4 : MonoBehaviour
     }
     public void IniciarSimulacionEscritorio()
     {
-        if (ItemsRestantes == 0)
+        if (ItemsRestantes == 0 && IniciarReloj)
         {
+            IniciarReloj = false;
             if (VariableSeleccionada == RespuestaCorrecta)
             {
                 Invoke("GanoReto", TiempoRetrasoFin);
@@ -202,8 +205,9 @@ public class ControlNivel4 : MonoBehaviour
     }
     public void IniciarSimulacionLocker()
     {
-        if (ItemsRestantes == 0)
+        if (ItemsRestantes == 0 && IniciarReloj)
         {
+            IniciarReloj = false;
             if (VariableSeleccionada == RespuestaCorrecta)
             {
                 Invoke("GanoReto", TiempoRetrasoFin);

@@ -5,7 +5,7 @@ public class RetosPruebas : Prueba
 {
     const string Gano = "PanelFinReto, AvisoGanarReto, BotonSiguienteReto";
 
-    static void CorrerHasta(EscenaReto escena, int cuadro)
+    internal static void CorrerHasta(EscenaReto escena, int cuadro)
     {
         while (escena.Cuadros < cuadro)
         {
@@ -151,6 +151,9 @@ public class Nivel4Pruebas : Prueba
         var escena = new EscenaNivel4("Nivel4", 117.6f, respuesta);
         escena.Alumno.VidasInicialesGuardadasNivel4(2, true);
         escena.Correr();
+        // Quitar la pausa del final no vuelve a resolver el reto
+        EngineLoop.Press("escape");
+        RetosPruebas.CorrerHasta(escena, escena.Cuadros + 200);
         Assert.Equal(activos, Inspector.Activos(escena.Avisos));
         Assert.Equal(vidas, escena.Vidas);
         Assert.Equal(puntos, escena.Puntos);
