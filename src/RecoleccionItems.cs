@@ -6,6 +6,7 @@ public class RecoleccionItems : MonoBehaviour
     public AudioClip Clic;
     public float TiempoDestruccion;
     private ControlNivel4 Items;
+    private bool Recolectado;
 
     // Start is called before the first frame update
     void Start()
@@ -22,8 +23,9 @@ public class RecoleccionItems : MonoBehaviour
 
     private void OnCollisionEnter(Collision collision) 
     {
-        if (collision.gameObject.tag == "Player")
+        if (collision.gameObject.tag == "Player" && !Recolectado)
         {
+            Recolectado = true;
             Items.ItemsRestantes -= 1;
             ControlAudio.PlayOneShot(Clic, 0.5f);
             Destroy(gameObject, TiempoDestruccion);
