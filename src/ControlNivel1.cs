@@ -262,10 +262,10 @@ public class ControlNivel1 : MonoBehaviour
         // Adds one second so the clock shows 00:01 on the first frame; 59.5 s is shown as 01:00.
         TiempoMostrar += 1;
 
-        float Minimos = Mathf.FloorToInt(TiempoMostrar / 60);
+        float Minutos = Mathf.FloorToInt(TiempoMostrar / 60);
         float Segundos = Mathf.FloorToInt(TiempoMostrar % 60);
 
-        RelojUI.text = string.Format("{0:00}:{1:00}", Minimos, Segundos);
+        RelojUI.text = string.Format("{0:00}:{1:00}", Minutos, Segundos);
     }
 
     /// <summary>

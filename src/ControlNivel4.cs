@@ -144,10 +144,10 @@ public class ControlNivel4 : MonoBehaviour
     {
         TiempoMostrar += 1;
 
-        float Minimos = Mathf.FloorToInt(TiempoMostrar / 60);
+        float Minutos = Mathf.FloorToInt(TiempoMostrar / 60);
         float Segundos = Mathf.FloorToInt(TiempoMostrar % 60);
 
-        RelojUI.text = string.Format("{0:00}:{1:00}", Minimos, Segundos);
+        RelojUI.text = string.Format("{0:00}:{1:00}", Minutos, Segundos);
     }
 
     /// <summary>
