@@ -51,8 +51,9 @@ public static class Programa
                 return true;
             case "exportar" when a.Length == 1:
                 Alumno().ExportarDatos();
-                Console.WriteLine("Archivo escrito: " + Application.persistentDataPath + "/datos_juego.csv");
-                Console.Write(File.ReadAllText(Application.persistentDataPath + "/datos_juego.csv"));
+                var archivo = Application.persistentDataPath + "/datos_juego.csv";
+                Console.WriteLine("Archivo escrito: " + archivo);
+                Console.Write(File.ReadAllText(archivo));
                 return true;
             case "borrar" when a.Length == 1:
                 Alumno().BorrarDatos();
